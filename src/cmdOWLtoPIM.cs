@@ -36,7 +36,7 @@ namespace XCase.Gui.MainMenuCommands
         {
             // Import is allowed only into an empty PIM diagram (zero elements), so imported
             // content never mixes with existing elements.
-            return CurrentProject != null && (this.MainWindow.ActiveDiagram != null && this.MainWindow.ActiveDiagram.Diagram is PIMDiagram && (this.MainWindow.ActiveDiagram.Diagram as PIMDiagram).DiagramElements.Count == 0);
+            return CurrentProject != null && (this.MainWindow.ActiveDiagram != null && this.MainWindow.ActiveDiagram.Diagram is PIMDiagram && this.MainWindow.ActiveDiagram.Diagram.DiagramElements.Count == 0);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace XCase.Gui.MainMenuCommands
         {
             // Export needs at least one element; this mirrors the import command, which requires
             // exactly zero.
-            return CurrentProject != null && (this.MainWindow.ActiveDiagram != null && this.MainWindow.ActiveDiagram.Diagram is PIMDiagram && (this.MainWindow.ActiveDiagram.Diagram as PIMDiagram).DiagramElements.Count > 0);
+            return CurrentProject != null && (this.MainWindow.ActiveDiagram != null && this.MainWindow.ActiveDiagram.Diagram is PIMDiagram && this.MainWindow.ActiveDiagram.Diagram.DiagramElements.Count > 0);
         }
     }
 }
