@@ -28,8 +28,7 @@ namespace XCase.Gui.MainMenuCommands
 
 		public override void Execute(object parameter)
 		{
-			LiftingXSLT exporter = new LiftingXSLT(this.MainWindow.ActiveDiagram.Controller);
-			exporter.GenerateLiftingXSLT();
+			new LiftingXSLT(this.MainWindow.ActiveDiagram.Controller).GenerateLiftingXSLT();
 		}
 
 		public override bool CanExecute(object parameter)

@@ -29,8 +29,7 @@ namespace XCase.Gui.MainMenuCommands
 
 		public override void Execute(object parameter)
 		{
-			LoweringXSLT exporter = new LoweringXSLT(this.MainWindow.ActiveDiagram.Controller);
-			exporter.GenerateLoweringXSLT();
+			new LoweringXSLT(this.MainWindow.ActiveDiagram.Controller).GenerateLoweringXSLT();
 		}
 
 		public override bool CanExecute(object parameter)

@@ -28,8 +28,7 @@ namespace XCase.Gui.MainMenuCommands
 
         public override void Execute(object parameter)
         {
-            ImportOWL exporter = new ImportOWL(this.MainWindow.ActiveDiagram.Controller);
-            exporter.OWLtoPIM();
+            new ImportOWL(this.MainWindow.ActiveDiagram.Controller).OWLtoPIM();
         }
 
         public override bool CanExecute(object parameter)

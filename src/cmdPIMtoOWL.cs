@@ -26,8 +26,7 @@ namespace XCase.Gui.MainMenuCommands
 
         public override void Execute(object parameter)
         {
-            ExportOWL exporter = new ExportOWL(this.MainWindow.ActiveDiagram.Controller);
-            exporter.PIMtoOWL();
+            new ExportOWL(this.MainWindow.ActiveDiagram.Controller).PIMtoOWL();
         }
 
         public override bool CanExecute(object parameter)
